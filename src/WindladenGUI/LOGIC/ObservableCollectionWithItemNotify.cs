@@ -1,13 +1,8 @@
-using LiveCharts;
-using LiveCharts.Defaults;
-using LiveCharts.Wpf;
 using Microsoft.Win32;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Threading;
-using WindladenGUI.Controls;
-using WindladenGUI.Pages;
 
 namespace WindladenGUI.LOGIC
 {

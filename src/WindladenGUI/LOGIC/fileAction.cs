@@ -8,6 +8,7 @@ using System.Net;
 using System.Windows;
 using System.Windows.Forms;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Net.NetworkInformation;
 using System.Text;
 
@@ -57,6 +58,8 @@ namespace WindladenGUI.LOGIC
                             // semicolons.
                             data.Add(rowData.ElementAt(0));
                         }
+                        // Closed before parsing, so the file can be saved again after loading.
+                        csvReader.Dispose();
                         foreach (string processString in data)
                         {
                             string[] _text = processString.Split(';');
@@ -563,14 +566,12 @@ namespace WindladenGUI.LOGIC
             openFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             openFile.Title = "IP Import";
 
-            openFile.ShowDialog();
-
-            if (openFile.FileName != null)
+            if (openFile.ShowDialog() == DialogResult.OK)
             {
                 string filePath = openFile.FileName;
                 try
                 {
-                    // The grid is cleared before reading, so a bad or cancelled file leaves it
+                    // The grid is cleared before reading, so a file that fails to read leaves it
                     // empty.
                     data.Clear();
                     var lines = System.IO.File.ReadLines(filePath);
@@ -641,16 +642,19 @@ namespace WindladenGUI.LOGIC
             _allNotesOff = allNotesOff;
         }
 
+        [JsonPropertyName("Parameter")]
         public IList<paramDataSet> modulData
         {
             get { return _modulData; }
             set { _modulData = value; }
         }
+        [JsonPropertyName("NoteStrict")]
         public boolProperty noteStrict
         {
             get { return _noteStrictCnt; }
             set { _noteStrictCnt = value; }
         }
+        [JsonPropertyName("AllNotesOff")]
         public boolProperty allNoteOff
         {
             get { return _allNotesOff; }

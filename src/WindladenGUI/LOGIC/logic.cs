@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 using System.Windows.Controls;
 using System.Windows;
-using LiveCharts.Configurations;
 using WindGUIv4.UTILITIES;
-using LiveCharts.Defaults;
 
 namespace WindladenGUI.LOGIC
 {

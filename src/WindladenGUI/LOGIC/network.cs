@@ -93,7 +93,7 @@ namespace WindladenGUI.LOGIC
             gettedParamSet = new paramDataSet();
             _gettedTHC = new thc();
             isConnected = false;
-            _group = "public";
+            _group = "0.0.0.0";
             _ownIpAddr = "127.0.0.1";
             _socket = null;
             _agentParam = null;
@@ -107,13 +107,33 @@ namespace WindladenGUI.LOGIC
 
         // UDP Receiver
         private string _ownIpAddr;                    // own ip address for registering routing
-        private string _group;                        // IP-multicast Group
+        private string _group;                        // address that traps are taken from (any)
         private AgentParameters _agentParam;          // agent parameter community vers
         private UdpTarget _target;                    // target (port)
         protected Socket _socket;                      // socket which is used for receiving events (traps)
         protected byte[] _inbuffer;                    // buffer for received event codes
         private IpAddress _peer;
         protected IPEndPoint _modulIP;                 // type of IP endpoint
+
+        /// <summary>
+        /// Opens the UDP socket for the module's traps on port 162 of every local address and arms
+        /// the first receive. Returns false when the port cannot be opened.
+        /// </summary>
+        public bool StartTrapReceiver()
+        {
+            try
+            {
+                _socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                _socket.Bind(new IPEndPoint(IPAddress.Any, 162));
+            }
+            catch (SocketException)
+            {
+                _socket.Close();
+                _socket = null;
+            }
+            return RegisterReceiveOperation();
+        }
+
         /// <summary>
         /// Arms one asynchronous receive for incoming traps on _socket. Returns false when no
         /// socket is set or arming throws. On a throw the socket is closed and nulled, so later

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Text.Json.Serialization;
 using System.Windows;
 using WindGUIv4.UTILITIES;
 
@@ -31,6 +32,8 @@ namespace WindladenGUI.LOGIC
 
         private DynamicPlots _linearPlot;
 
+        // Left out of the import: the plot follows from the four curve values.
+        [JsonIgnore]
         public DynamicPlots LinearPlot
         {
             get { return _linearPlot; }

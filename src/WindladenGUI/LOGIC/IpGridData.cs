@@ -1,0 +1,10 @@
+namespace WindladenGUI.LOGIC
+{
+    /// <summary>
+    /// One row of the module IP grid.
+    /// </summary>
+    public class IpGridData
+    {
+        public string IpModulInfo { get; set; }
+    }
+}
