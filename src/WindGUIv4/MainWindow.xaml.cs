@@ -19,8 +19,8 @@ namespace WindGUIv4
     {
         private logic _logic = new logic();
         private ObservableCollectionWithItemNotify<ruleDataGrid> _rules = new ObservableCollectionWithItemNotify<ruleDataGrid>();
-        private ruleDataGrid _serviceRule = new ruleDataGrid();
-        private ruleDataGrid _calibRule = new ruleDataGrid();
+        private ruleDataGrid _serviceRule = serviceRule();
+        private ruleDataGrid _calibRule = serviceRule();
         private string _projectNo = "";
         private string _routingVersion = "";
 
@@ -47,6 +47,15 @@ namespace WindGUIv4
             {
                 MessageBox.Show("Port 162 für die Meldungen der Module kann nicht geöffnet werden.", Title);
             }
+        }
+
+        /// <summary>
+        /// The rule dialog's service and calibration layouts hide the register, the receive port and
+        /// the transposition, so those fields hold defined values that do not block adding.
+        /// </summary>
+        private static ruleDataGrid serviceRule()
+        {
+            return new ruleDataGrid { dgStopPort = "0", dgStopChn = "1", dgStopNote = "0", dgRecvPort = "0", dgTransposition = "0" };
         }
 
         private bool isExtended
