@@ -1,6 +1,5 @@
 // Stand-in for the SnmpSharpNet package, which no registry here serves: only what network.cs calls.
 using System;
-using System.Linq;
 using System.Text;
 
 namespace SnmpSharpNet
@@ -106,10 +105,6 @@ namespace SnmpSharpNet
                     return Encoding.UTF8.GetString(buffer, start, length);
                 case TagNull:
                     return null;
-                case TagObjectId:
-                    return DecodeOid(buffer, start, length);
-                case TagIpAddress:
-                    return string.Join(".", buffer.Skip(start).Take(length));
                 default:
                     return BitConverter.ToString(buffer, start, length);
             }
@@ -128,40 +123,6 @@ namespace SnmpSharpNet
             }
             pos += length;
             return value;
-        }
-
-        private static string DecodeOid(byte[] buffer, int start, int length)
-        {
-            if (length < 1)
-            {
-                throw new FormatException("BER: empty OBJECT IDENTIFIER");
-            }
-            StringBuilder text = new StringBuilder();
-            ulong arc = 0;
-            for (int i = start; i < start + length; i++)
-            {
-                arc = (arc << 7) | (uint)(buffer[i] & 0x7F);
-                if ((buffer[i] & 0x80) != 0)
-                {
-                    continue;
-                }
-                if (text.Length == 0)
-                {
-                    // The first subidentifier holds the first two arcs as 40 * first + second.
-                    ulong first = Math.Min(arc / 40, 2);
-                    text.Append(first).Append('.').Append(arc - first * 40);
-                }
-                else
-                {
-                    text.Append('.').Append(arc);
-                }
-                arc = 0;
-            }
-            if ((buffer[start + length - 1] & 0x80) != 0)
-            {
-                throw new FormatException("BER: OBJECT IDENTIFIER cut off");
-            }
-            return text.ToString();
         }
     }
 }

@@ -3,7 +3,7 @@ namespace SnmpSharpNet
 {
     /// <summary>
     /// One variable binding's value: a number for INTEGER, Counter, Gauge and TimeTicks, text for
-    /// OCTET STRING, the dotted identifier for an OID, null for NULL.
+    /// OCTET STRING, null for NULL, and the bytes in hex for any other type.
     /// </summary>
     public class Vb
     {
