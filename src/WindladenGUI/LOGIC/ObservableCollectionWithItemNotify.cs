@@ -22,8 +22,9 @@ namespace WindladenGUI.LOGIC
         }
 
         /// <summary>
-        /// Replace and Remove detach the old items and Add attaches the new ones. An item added
-        /// twice is subscribed twice and raises two resets per change.
+        /// Replace and Remove detach the old items and Add attaches the new ones; ClearItems
+        /// detaches all, since the Reset of Clear carries no OldItems. An item added twice is
+        /// subscribed twice and raises two resets per change.
         /// </summary>
         void items_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
@@ -36,6 +37,13 @@ namespace WindladenGUI.LOGIC
                     foreach (object newItem in e.NewItems)
                         ((INotifyPropertyChanged)newItem).PropertyChanged += item_PropertyChanged;
             }
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (T item in this)
+                item.PropertyChanged -= item_PropertyChanged;
+            base.ClearItems();
         }
 
         void item_PropertyChanged(object sender, PropertyChangedEventArgs e)
