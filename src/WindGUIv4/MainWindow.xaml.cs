@@ -193,7 +193,7 @@ namespace WindGUIv4
 
         private void butDownloadParameter_Click(object sender, RoutedEventArgs e)
         {
-            _logic._file.downloadParameter(selectedIp);
+            showTransfer(_logic._file.downloadParameter(selectedIp));
         }
 
         private void butUploadFile_Click(object sender, RoutedEventArgs e)

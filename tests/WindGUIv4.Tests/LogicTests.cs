@@ -21,6 +21,8 @@ namespace WindGUIv4.Tests
         {
             Assert.True(FirmwareUtils.FwCheck("WL_FW_5_5_23"));
             Assert.True(FirmwareUtils.FwCheck("WL_FW_6_9_40"));
+            Assert.True(FirmwareUtils.FwCheck("WL_FW_5_6_0"));
+            Assert.True(FirmwareUtils.FwCheck("WL_FW_6_0_1"));
             Assert.False(FirmwareUtils.FwCheck(""));
             Assert.False(FirmwareUtils.FwCheck("WL_FW_5_5"));
             Assert.False(FirmwareUtils.FwCheck("WL_FW_5_x_23"));

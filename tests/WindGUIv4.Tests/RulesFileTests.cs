@@ -40,10 +40,11 @@ namespace WindGUIv4.Tests
             {
                 new ruleDataGrid { dgStopPort = "1", dgStopChn = "2", dgStopNote = "3", dgRecvPort = "4", dgRecvChn = "5", dgStartNote = "36", dgEndNote = "96",
                     SelectedBankStart = EBANK.E_BANK_A, SelectedBankEnd = EBANK.E_BANK_C, dgFirstOut = "7", dgTransposition = "-12",
-                    SelectedPlayMode = EPLAYMODE.E_PLY_1, SelectedModus = EMODUS.E_MOD_2, dgComment = "Hauptwerk links" },
+                    SelectedPlayMode = EPLAYMODE.E_PLY_1, SelectedModus = EMODUS.E_MOD_2, dgComment = "Hauptwerk, links" },
                 new ruleDataGrid { dgStopPort = "0", dgStopChn = "16", dgStopNote = "127", dgRecvPort = "0", dgRecvChn = "1", dgStartNote = "0", dgEndNote = "12",
                     SelectedBankStart = EBANK.E_BANK_F, SelectedBankEnd = EBANK.E_BANK_H, dgFirstOut = "40", dgTransposition = "0",
-                    SelectedPlayMode = EPLAYMODE.E_PLY_2, SelectedModus = EMODUS.E_MOD_0, dgComment = "" }
+                    SelectedPlayMode = EPLAYMODE.E_PLY_2, SelectedModus = EMODUS.E_MOD_0, dgComment = "" },
+                new ruleDataGrid { dgComment = "ohne Kanal" }
             };
             string path = tempFile(null);
             using (FileDialog.Answer("Routing Parameters", path))
@@ -52,9 +53,9 @@ namespace WindGUIv4.Tests
             }
 
             Assert.True(load(path));
-            Assert.Equal(new[] { "1", "2", "3", "4", "5", "36", "96", "A", "C", "7", "-12", "1", "2", "Hauptwerk links" }, _rules[0]);
+            Assert.Equal(new[] { "1", "2", "3", "4", "5", "36", "96", "A", "C", "7", "-12", "1", "2", "Hauptwerk, links" }, _rules[0]);
             Assert.Equal(new[] { "0", "16", "127", "0", "1", "0", "12", "F", "H", "40", "0", "2", "0", "" }, _rules[1]);
-            Assert.Equal(2, _rules.Count);
+            Assert.Equal(new[] { "", "", "", "", "", "", "", "A", "A", "", "", "0", "0", "ohne Kanal" }, _rules[2]);
             Assert.Equal(new[] { "Truhe 2", "P-17", "3" }, new[] { _chest, _project, _version });
             Assert.Empty(_thc);
             Assert.Empty(_noteOff);
@@ -72,7 +73,9 @@ namespace WindGUIv4.Tests
         [Fact]
         public void ShortThcLineOrCancelFailsTheLoad()
         {
-            Assert.False(load(tempFile("THC;1;2;3\n")));
+            string path = tempFile("THC;1;2;3\n");
+            Assert.False(load(path));
+            File.WriteAllText(path, "");    // the failed load let the file go
             _thc.Add(4);
             Assert.False(load(null));
             Assert.Equal(new[] { 1, 2, 3, 4 }, _thc);

@@ -38,9 +38,16 @@ namespace WindGUIv4.Tests
             string path = tempFile(".data");
             using (FileDialog.Answer("Export Parameter", path))
             {
-                _file.downloadParameter(Module);
+                Assert.True(_file.downloadParameter(Module));
             }
             Assert.Equal("Parameter vom Modul", File.ReadAllText(path));
+            // Nothing listens on this loopback address: the failure is told and no file is left.
+            path = tempFile(".data");
+            using (FileDialog.Answer("Export Parameter", path))
+            {
+                Assert.False(_file.downloadParameter("127.0.0.2"));
+            }
+            Assert.False(File.Exists(path));
         }
 
         [Fact]

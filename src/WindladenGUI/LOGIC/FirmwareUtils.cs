@@ -22,8 +22,8 @@ namespace WindladenGUI.LOGIC
                 // ersten beiden main Versionen unterstützt
                 if (major == 5 || major == 6)
                 {
-                    // minimum supported minor version 5, patch version 23
-                    if (minor >= 5 && patch >= 23)
+                    // minimum supported version 5.5.23, minor and patch compared as one version
+                    if (major == 6 || minor > 5 || (minor == 5 && patch >= 23))
                         return true;
                     else
                         return false;

@@ -53,10 +53,10 @@ namespace WindladenGUI.LOGIC
 
                         while (csvReader.ReadRow(rowData))
                         {
-                            // Only the first CSV field of each row is kept; the real fields are
-                            // split on ';' below, which relies on the CSV reader not splitting on
-                            // semicolons.
-                            data.Add(rowData.ElementAt(0));
+                            // The CSV fields of each row are joined again, so a comma in a comment
+                            // stays; the real fields are split on ';' below, which relies on the
+                            // CSV reader not splitting on semicolons.
+                            data.Add(string.Join(",", rowData));
                         }
                         // Closed before parsing, so the file can be saved again after loading.
                         csvReader.Dispose();
@@ -161,10 +161,11 @@ namespace WindladenGUI.LOGIC
 
             for (int i = 0; i < rulesData.Count; i++)
             {
-                int recv = int.Parse(rulesData.ElementAt(i).dgRecvChn);
-                // Both channel fields must parse as integers or this throws; recv and send are
-                // computed but the line below writes the raw grid strings.
-                int send = int.Parse(rulesData.ElementAt(i).dgStopChn)-1;
+                int.TryParse(rulesData.ElementAt(i).dgRecvChn, out int recv);
+                // recv and send are computed but the line below writes the raw grid strings, so
+                // an empty or non-numeric channel is written as it stands.
+                int.TryParse(rulesData.ElementAt(i).dgStopChn, out int send);
+                send -= 1;
 
                 // Bank index maps to a capital letter starting at 'A', so index 0 gives 'A' and
                 // index 2 gives 'C'.
@@ -275,10 +276,10 @@ namespace WindladenGUI.LOGIC
         }
 
         /// <summary>
-        /// Downloads tmp.data from the module at ipSource into a file the user chooses. Every error
-        /// is swallowed, so the caller gets no sign of failure.
+        /// Downloads tmp.data from the module at ipSource into a file the user chooses. Returns false
+        /// if the dialog is cancelled or the transfer fails.
         /// </summary>
-        public void downloadParameter(string ipSource)
+        public bool downloadParameter(string ipSource)
         {
             //FTP OPTIONS -> UserName & Password
 
@@ -291,7 +292,7 @@ namespace WindladenGUI.LOGIC
 
             if(openFile.ShowDialog() != DialogResult.OK)
             {
-                return;
+                return false;
             }
 
             string filePath = openFile.FileName;
@@ -315,20 +316,22 @@ namespace WindladenGUI.LOGIC
                 {
                     using (Stream stream = response.GetResponseStream())
                     {
-                        // FileMode.Create overwrites an existing file, so a failed transfer can
-                        // leave a truncated file behind.
-                        using (FileStream fileStream = new FileStream(filePath, FileMode.Create))
-                        {
-                            stream.CopyTo(fileStream);
-                        }
+                        // The file is written only once the whole transfer has arrived, so a
+                        // failed transfer leaves no truncated file behind.
+                        MemoryStream fileData = new MemoryStream();
+                        stream.CopyTo(fileData);
+                        File.WriteAllBytes(filePath, fileData.ToArray());
                     }
                 }
+                return true;
             }
             catch (WebException)
             {
+                return false;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 
@@ -365,9 +368,8 @@ namespace WindladenGUI.LOGIC
                     request.UseBinary = true;
                     request.KeepAlive = false;
 
-                    // The file is read as text and re-encoded as UTF-8, so the bytes sent can
-                    // differ from the file on disk.
-                    byte[] fileContents = Encoding.UTF8.GetBytes(File.ReadAllText(fileLing));
+                    // The file's bytes are sent as they are on disk.
+                    byte[] fileContents = File.ReadAllBytes(fileLing);
                     request.ContentLength = fileContents.Length;
 
                     using (Stream requestStream = request.GetRequestStream())
@@ -571,10 +573,10 @@ namespace WindladenGUI.LOGIC
                 string filePath = openFile.FileName;
                 try
                 {
-                    // The grid is cleared before reading, so a file that fails to read leaves it
-                    // empty.
-                    data.Clear();
+                    // The file is opened before the grid is cleared, so a file that fails to open
+                    // leaves the grid as it was.
                     var lines = System.IO.File.ReadLines(filePath);
+                    data.Clear();
                     // Count() and ElementAt() re-read the lazy ReadLines enumeration on each call,
                     // so a long file is read many times.
                     for (int i = 0; i < lines.Count(); i++)
@@ -611,7 +613,8 @@ namespace WindladenGUI.LOGIC
                 {
                     string text = data.ElementAt(i).IpModulInfo;
 
-                    text = text.Replace('.', ';');
+                    // A row whose address was never filled in is written as an empty line.
+                    text = text?.Replace('.', ';');
 
                     exNames.WriteLine(text);
                 }
