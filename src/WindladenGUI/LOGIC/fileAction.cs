@@ -283,19 +283,19 @@ namespace WindladenGUI.LOGIC
         {
             //FTP OPTIONS -> UserName & Password
 
-            SaveFileDialog openFile = new SaveFileDialog()
+            SaveFileDialog saveFile = new SaveFileDialog()
             {
                 Filter = "Parameter (*.data)|*.data",
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                 Title = "Export Parameter"
             };
 
-            if(openFile.ShowDialog() != DialogResult.OK)
+            if(saveFile.ShowDialog() != DialogResult.OK)
             {
                 return false;
             }
 
-            string filePath = openFile.FileName;
+            string filePath = saveFile.FileName;
 
             string ftpUserName = "<FTP_USER>";
             string ftpPassword = "<FTP_PASSWORD>";
@@ -352,7 +352,7 @@ namespace WindladenGUI.LOGIC
 
             if (openFile.FileName != null)
             {
-                string fileLing = openFile.FileName;
+                string filePath = openFile.FileName;
                 try
                 { 
                     string ftpPort = ":21";
@@ -369,7 +369,7 @@ namespace WindladenGUI.LOGIC
                     request.KeepAlive = false;
 
                     // The file's bytes are sent as they are on disk.
-                    byte[] fileContents = File.ReadAllBytes(fileLing);
+                    byte[] fileContents = File.ReadAllBytes(filePath);
                     request.ContentLength = fileContents.Length;
 
                     using (Stream requestStream = request.GetRequestStream())
@@ -538,16 +538,16 @@ namespace WindladenGUI.LOGIC
         {
             jsonData deserializedSettings = new jsonData(_modulDataSet, noteStrict, allNotesOff);
 
-            SaveFileDialog openFile = new SaveFileDialog();
-            openFile.Filter = "json Dateien (*.json)|*.json|Alle Dateien (*.*)|*.*";
-            openFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            openFile.Title = "Export";
+            SaveFileDialog saveFile = new SaveFileDialog();
+            saveFile.Filter = "json Dateien (*.json)|*.json|Alle Dateien (*.*)|*.*";
+            saveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            saveFile.Title = "Export";
 
-            if (openFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (saveFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                if (openFile.FileName != null)
+                if (saveFile.FileName != null)
                 {
-                    string jsonFile = openFile.FileName;
+                    string jsonFile = saveFile.FileName;
 
                     // Export is limited to the first 96 rows, and every optional section is
                     // included.
