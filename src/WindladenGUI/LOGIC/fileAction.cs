@@ -81,16 +81,12 @@ namespace WindladenGUI.LOGIC
                             }
                             else if (_text.ElementAt(0) == "THC")
                             {
-                                int thcTmp = 0;
-
                                 // Exactly eight values are read after the keyword; a shorter line
                                 // throws and the whole load returns false, and a non-integer value
                                 // does the same through int.Parse.
                                 for(int i = 1; i < 9; i++)
                                 {
-                                    thcTmp = int.Parse(_text.ElementAt(i));
-
-                                    dataTHC.Add(thcTmp);
+                                    dataTHC.Add(int.Parse(_text.ElementAt(i)));
                                 }
                                 
                             }
@@ -536,8 +532,6 @@ namespace WindladenGUI.LOGIC
 
         public void saveProgramSettings(IList<paramDataSet> _modulDataSet, boolProperty noteStrict, boolProperty allNotesOff, thc _thcData, GlobalAllNotesOff _globalNoteOffData)
         {
-            jsonData deserializedSettings = new jsonData(_modulDataSet, noteStrict, allNotesOff);
-
             SaveFileDialog saveFile = new SaveFileDialog();
             saveFile.Filter = "json Dateien (*.json)|*.json|Alle Dateien (*.*)|*.*";
             saveFile.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
@@ -549,9 +543,9 @@ namespace WindladenGUI.LOGIC
                 {
                     string jsonFile = saveFile.FileName;
 
-                    // Export is limited to the first 96 rows, and every optional section is
-                    // included.
-                    GenerateJSON(jsonFile, noteStrict, true, allNotesOff, true, _thcData, true, _globalNoteOffData, true, _modulDataSet, Enumerable.Range(0, 96), null);
+                    // Export is limited to the first 96 rows, one per pipe, and every optional
+                    // section is included.
+                    GenerateJSON(jsonFile, noteStrict, true, allNotesOff, true, _thcData, true, _globalNoteOffData, true, _modulDataSet, Enumerable.Range(0, (int)windladeEnums.EWINDMODUL.E_WNROFPIPES), null);
 
                 }
             }
