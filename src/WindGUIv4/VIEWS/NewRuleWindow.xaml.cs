@@ -69,11 +69,11 @@ namespace WindGUIv4.VIEWS
 
                 // The culture name must match exactly; for example "de-AT" or "en-US" falls to the
                 // default, which uses the German texts.
-                var _ultest = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
+                var uiCulture = System.Threading.Thread.CurrentThread.CurrentUICulture.ToString();
 
                 if (isCalib)
                 {
-                    switch (_ultest)
+                    switch (uiCulture)
                     {
                         case "de-DE":
                             strSelect = "Kalibrierung starten";
@@ -92,7 +92,7 @@ namespace WindGUIv4.VIEWS
                 }
                 else
                 {
-                    switch (_ultest)
+                    switch (uiCulture)
                     {
                         case "de-DE":
                             strSelect = "Service-Routing einschalten";
@@ -151,10 +151,7 @@ namespace WindGUIv4.VIEWS
         /// <param name="data">object with data to be loaded when modifying</param>
         public NewRuleWindow(WindladenGUI.LOGIC.ruleDataGrid data, Boolean isExtended)
         {
-            _data = new WindladenGUI.LOGIC.ruleDataGrid();
-            _origData = new WindladenGUI.LOGIC.ruleDataGrid();
-            // The original reference is kept, so the instance created on the line above is
-            // discarded.
+            // The original reference is kept, and the window edits a copy.
             _origData = data;
             _data = data.copy();
             InitializeComponent();
@@ -172,10 +169,8 @@ namespace WindGUIv4.VIEWS
         {
             // Bindings edit this copy, not the caller's object; data itself is kept in _origData
             // so the abort path can write into it.
-            _data = new WindladenGUI.LOGIC.ruleDataGrid();
             _data = data.copy();
 
-            _origData = new WindladenGUI.LOGIC.ruleDataGrid();
             _origData = data;
 
             InitializeComponent();
@@ -237,8 +232,7 @@ namespace WindGUIv4.VIEWS
             _data.SelectedBankEnd = (WindGUIv4.UTILITIES.EBANK)cbEndBank.SelectedItem;
             _data.dgFirstOut = tbFirstOut.Text;
             _data.dgTransposition = tbTransp.Text;
-            _data.SelectedPlayMode = (WindGUIv4.UTILITIES.EPLAYMODE
-                )cbPlayMode.SelectedItem;
+            _data.SelectedPlayMode = (WindGUIv4.UTILITIES.EPLAYMODE)cbPlayMode.SelectedItem;
             _data.SelectedModus = (WindGUIv4.UTILITIES.EMODUS)cbMode.SelectedItem;
             _data.dgComment = tbComment.Text;
             // Every saved rule leaves the dialog unchecked, whatever dgChecked held before.
